@@ -3,19 +3,20 @@
 // Usage: <flag index> <rival name> <WORD@SECONDS>...
 using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 static class Program
 {
     const int KareHizi = 50, Saniye = 60;
-    static string[] vuruslar;
+    static (string kelime, float zaman)[] vuruslar;
 
     static void Main(string[] args)
     {
         PlayerPrefs.SetInt("bayrak", int.Parse(args[0]));
         PlayerPrefs.SetString("RakipIsim", args[1]);
-        vuruslar = args[2..];
+        vuruslar = args[2..].Select(vurus => vurus.Split('@')).Select(parca => (parca[0], float.Parse(parca[1], CultureInfo.InvariantCulture))).ToArray();
         Time.deltaTime = 1f / KareHizi;
 
         Yaris<RakipAI>("rakipSol", "rakipSag", "rakipIdle");
@@ -49,13 +50,11 @@ static class Program
         Func<string> klip = () => Array.Find(klipler, animasyon.IsPlaying) ?? "-";
         for (int kare = 0; kare < KareHizi * Saniye; kare++)
         {
-            foreach (string vurus in vuruslar)
+            foreach (var (kelime, zaman) in vuruslar)
             {
-                string[] parca = vurus.Split('@');
-                float zaman = float.Parse(parca[1], CultureInfo.InvariantCulture);
                 if ((int)Math.Round(zaman * KareHizi) != kare) continue;
-                Console.WriteLine("  " + zaman + " s " + parca[0] + ": x " + araba.transform.position.x.ToString("F2") + ", clip " + klip());
-                araba.SendMessage("OnTriggerEnter", Carpan(parca[0]));
+                Console.WriteLine("  " + zaman + " s " + kelime + ": x " + araba.transform.position.x.ToString("F2") + ", clip " + klip());
+                araba.SendMessage("OnTriggerEnter", Carpan(kelime));
             }
             araba.SendMessage("Update");
         }
