@@ -88,7 +88,7 @@ public class RakipAI : MonoBehaviour {
             }            
          }
          
-         if (positionStand == Position.Right)
+         else if (positionStand == Position.Right)
          {
          	if(oynat){
             		animation.Play("rakipSol");
@@ -108,7 +108,7 @@ public class RakipAI : MonoBehaviour {
             }
          }
          
-         if (positionStand == Position.Left)
+         else if (positionStand == Position.Left)
          {
          	if(oynat){
             		animation.Play("rakipSag");

@@ -112,7 +112,7 @@ public class car5AI : MonoBehaviour {
                     }
                 }
 
-                if (positionStand == Position.Right)
+                else if (positionStand == Position.Right)
                 {
                     if (oynat)
                     {
@@ -132,7 +132,7 @@ public class car5AI : MonoBehaviour {
                         }
                 }
 
-                if (positionStand == Position.Left)
+                else if (positionStand == Position.Left)
                 {
                     if (oynat)
                     {

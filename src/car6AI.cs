@@ -109,7 +109,7 @@ public class car6AI : MonoBehaviour
                     }
                 }
 
-                if (positionStand == Position.Right)
+                else if (positionStand == Position.Right)
                 {
                     if (oynat)
                     {
@@ -129,7 +129,7 @@ public class car6AI : MonoBehaviour
                         }
                 }
 
-                if (positionStand == Position.Left)
+                else if (positionStand == Position.Left)
                 {
                     if (oynat)
                     {

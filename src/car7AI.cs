@@ -113,7 +113,7 @@ public class car7AI : MonoBehaviour
                     }
                 }
 
-                if (positionStand == Position.Right)
+                else if (positionStand == Position.Right)
                 {
                     if (oynat)
                     {
@@ -134,7 +134,7 @@ public class car7AI : MonoBehaviour
                         }
                 }
 
-                if (positionStand == Position.Left)
+                else if (positionStand == Position.Left)
                 {
                     if (oynat)
                     {

@@ -78,9 +78,9 @@ base.animation.Play("rakip8idle");
 }
 }
 }
-// This check runs in the same frame right after the car arrives in a side lane, but yolDegistir is
-// already false then, so the return waits for the next moving obstacle.
-if (this.positionStand == car8AI.Position.Right)
+// A car that arrives in a side lane is not moved again in that frame, and yolDegistir is already
+// false then, so the return waits for the next moving obstacle.
+else if (this.positionStand == car8AI.Position.Right)
 {
 if (this.oynat)
 {
@@ -97,7 +97,7 @@ UnityEngine.Debug.Log("orta");
 base.animation.Play("rakip8idle");
 }
 }
-if (this.positionStand == car8AI.Position.Left)
+else if (this.positionStand == car8AI.Position.Left)
 {
 if (this.oynat)
 {

@@ -73,7 +73,7 @@ base.animation.Play("car9idle");
 }
 // yolDegistir is cleared on arrival, so the return to the middle waits for another moving
 // obstacle.
-if (this.positionStand == car9AI.Position.Right)
+else if (this.positionStand == car9AI.Position.Right)
 {
 if (this.oynat)
 {
@@ -90,7 +90,7 @@ UnityEngine.Debug.Log("orta");
 base.animation.Play("car9idle");
 }
 }
-if (this.positionStand == car9AI.Position.Left)
+else if (this.positionStand == car9AI.Position.Left)
 {
 if (this.oynat)
 {

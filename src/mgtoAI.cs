@@ -98,7 +98,7 @@ public class mgtoAI : MonoBehaviour
 				}
 			
 			
-				if (positionStand == Position.Right) {
+				else if (positionStand == Position.Right) {
 					if (oynat) {
 						animation.Play ("rakip3sol");
 						oynat = false;
@@ -115,7 +115,7 @@ public class mgtoAI : MonoBehaviour
 					}
 				}
 			
-				if (positionStand == Position.Left) {
+				else if (positionStand == Position.Left) {
 					if (oynat) {
 						animation.Play ("rakip3sag");
 						oynat = false;

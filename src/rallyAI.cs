@@ -99,7 +99,7 @@ public class rallyAI : MonoBehaviour
 				}
 			
 			
-				if (positionStand == Position.Right) {
+				else if (positionStand == Position.Right) {
 					if (oynat) {
 						animation.Play ("rallysag");
 						oynat = false;
@@ -115,7 +115,7 @@ public class rallyAI : MonoBehaviour
 					}
 				}
 			
-				if (positionStand == Position.Left) {
+				else if (positionStand == Position.Left) {
 					if (oynat) {
 						animation.Play ("rallysol");
 						oynat = false;

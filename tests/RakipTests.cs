@@ -77,7 +77,7 @@ public class RakipTests
             float x = Kare(araba, 1);
             Assert.True(animasyon.IsPlaying(x < 0 ? sola : saga));
             float yan = Kare(araba, 59);
-            Assert.True(Math.Abs(yan) >= 1.5f && Math.Sign(yan) == Math.Sign(x), "x " + yan);
+            Assert.True(Math.Abs(yan) >= 1.7f && Math.Abs(yan) <= 1.8f && Math.Sign(yan) == Math.Sign(x), "x " + yan);
             Assert.True(animasyon.IsPlaying(bos));
 
             Carp(araba, "Item");
