@@ -12,7 +12,7 @@ private void Start()
 {
 // Range(int,int) excludes the upper bound, so the lifetime is a whole number of seconds from 20 to
 // 59.
-this.rakipIQ = (float)UnityEngine.Random.Range(20, 60);
+this.rakipIQ = UnityEngine.Random.Range(20, 60);
 this.yasam = this.rakipIQ;
 // The saved "bayrak" index must lie inside bayraklar, or this throws at start.
 this.bayrak.sprite = this.bayraklar[UnityEngine.PlayerPrefs.GetInt("bayrak")];
@@ -32,7 +32,7 @@ if (this.yasam <= 0f)
 {
 // Lerp with donusHizi * deltaTime closes that fraction of the gap per frame; with donusHizi 5 at
 // 60 fps about 8 percent per frame.
-base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), (float)this.donusHizi * Time.deltaTime);
+base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), this.donusHizi * Time.deltaTime);
 return;
 }
 if (this.yolDegistir)
@@ -52,7 +52,7 @@ if (this.oynat)
 base.animation.Play("rakip8sol");
 this.oynat = false;
 }
-base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(-1.8f, base.transform.position.y, base.transform.position.z), (float)this.donusHizi * Time.deltaTime);
+base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(-1.8f, base.transform.position.y, base.transform.position.z), this.donusHizi * Time.deltaTime);
 if (base.transform.position.x >= -1.8f && base.transform.position.x <= -1.7f && this.yolDegistir)
 {
 UnityEngine.Debug.Log("sol");
@@ -68,7 +68,7 @@ if (this.oynat)
 base.animation.Play("rakip8sag");
 this.oynat = false;
 }
-base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(1.8f, base.transform.position.y, base.transform.position.z), (float)this.donusHizi * Time.deltaTime);
+base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(1.8f, base.transform.position.y, base.transform.position.z), this.donusHizi * Time.deltaTime);
 if (base.transform.position.x <= 1.8f && base.transform.position.x >= 1.7f && this.yolDegistir)
 {
 UnityEngine.Debug.Log("sag");
@@ -87,7 +87,7 @@ if (this.oynat)
 base.animation.Play("rakip8sol");
 this.oynat = false;
 }
-base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), (float)this.donusHizi * Time.deltaTime);
+base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), this.donusHizi * Time.deltaTime);
 // The middle counts as reached within 0.1 of zero, since the Lerp never hits it exactly.
 if (base.transform.position.x <= 0.1f && base.transform.position.x >= -0.1f && this.yolDegistir)
 {
@@ -104,7 +104,7 @@ if (this.oynat)
 base.animation.Play("rakip8sag");
 this.oynat = false;
 }
-base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), (float)this.donusHizi * Time.deltaTime);
+base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), this.donusHizi * Time.deltaTime);
 if (base.transform.position.x <= 0.1f && base.transform.position.x >= -0.1f && this.yolDegistir)
 {
 this.positionStand = car8AI.Position.Middle;

@@ -10,7 +10,7 @@ public class car9AI : MonoBehaviour
 private void Start()
 {
 // Lifetime is a whole number of seconds from 20 to 59, because the integer Range excludes 60.
-this.rakipIQ = (float)UnityEngine.Random.Range(20, 60);
+this.rakipIQ = UnityEngine.Random.Range(20, 60);
 this.yasam = this.rakipIQ;
 this.bayrak.sprite = this.bayraklar[UnityEngine.PlayerPrefs.GetInt("bayrak")];
 this.isim.text = UnityEngine.PlayerPrefs.GetString("RakipIsim");
@@ -25,7 +25,7 @@ this.yasam -= 1f * Time.deltaTime;
 // After the lifetime ends, dodging stops and the car only eases toward x = 0.
 if (this.yasam <= 0f)
 {
-base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), (float)this.donusHizi * Time.deltaTime);
+base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), this.donusHizi * Time.deltaTime);
 return;
 }
 if (this.yolDegistir)
@@ -44,7 +44,7 @@ if (this.oynat)
 base.animation.Play("car9sol");
 this.oynat = false;
 }
-base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(-1.8f, base.transform.position.y, base.transform.position.z), (float)this.donusHizi * Time.deltaTime);
+base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(-1.8f, base.transform.position.y, base.transform.position.z), this.donusHizi * Time.deltaTime);
 // The target is approached asymptotically, so arrival is accepted inside -1.8 to -1.7.
 if (base.transform.position.x >= -1.8f && base.transform.position.x <= -1.7f && this.yolDegistir)
 {
@@ -61,7 +61,7 @@ if (this.oynat)
 base.animation.Play("car9sag");
 this.oynat = false;
 }
-base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(1.8f, base.transform.position.y, base.transform.position.z), (float)this.donusHizi * Time.deltaTime);
+base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(1.8f, base.transform.position.y, base.transform.position.z), this.donusHizi * Time.deltaTime);
 if (base.transform.position.x <= 1.8f && base.transform.position.x >= 1.7f && this.yolDegistir)
 {
 UnityEngine.Debug.Log("sag");
@@ -80,7 +80,7 @@ if (this.oynat)
 base.animation.Play("car9sol");
 this.oynat = false;
 }
-base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), (float)this.donusHizi * Time.deltaTime);
+base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), this.donusHizi * Time.deltaTime);
 // The middle is accepted within 0.1 of zero.
 if (base.transform.position.x <= 0.1f && base.transform.position.x >= -0.1f && this.yolDegistir)
 {
@@ -97,7 +97,7 @@ if (this.oynat)
 base.animation.Play("car9sag");
 this.oynat = false;
 }
-base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), (float)this.donusHizi * Time.deltaTime);
+base.transform.position = Vector3.Lerp(base.transform.position, new Vector3(0f, base.transform.position.y, base.transform.position.z), this.donusHizi * Time.deltaTime);
 if (base.transform.position.x <= 0.1f && base.transform.position.x >= -0.1f && this.yolDegistir)
 {
 this.positionStand = car9AI.Position.Middle;
